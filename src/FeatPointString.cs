@@ -7,6 +7,7 @@ using System.Security.Permissions;
 
 namespace Elnotra.Model
 {
+    [Serializable]
     [DataContract]
     public class FeatPointString
         :FeatPoint,

@@ -66,8 +66,7 @@ namespace Elnotra.Model
 
         /// <summary>
         /// With "|" present only the part after the first "|" is parsed. Fields are
-        /// ID,Q,H,E,P,NPSH[,Para]; exactly five fields passes the count check but strArr3[5] then
-        /// throws.
+        /// ID,Q,H,E,P[,NPSH[,Para]]; with exactly five fields the NPSH already held is kept.
         /// </summary>
         public bool ResetParas(string dsString)
         {
@@ -96,7 +95,10 @@ namespace Elnotra.Model
             H = Convert.ToDouble(strArr3[2]);
             E = Convert.ToDouble(strArr3[3]);
             P = Convert.ToDouble(strArr3[4]);
-            NPSH = Convert.ToDouble(strArr3[5]);
+            if (strArr3.Count() > 5)
+            {
+                NPSH = Convert.ToDouble(strArr3[5]);
+            }
             if (strArr3.Count() > 6)
             {
                 Para = strArr3[6];
@@ -133,7 +135,7 @@ namespace Elnotra.Model
             keyAndPoint.H = Convert.ToDouble(strArr3[2]);
             keyAndPoint.E = Convert.ToDouble(strArr3[3]);
             keyAndPoint.P = Convert.ToDouble(strArr3[4]);
-            keyAndPoint.NPSH = Convert.ToDouble(strArr3[5]);
+            keyAndPoint.NPSH = strArr3.Count() > 5 ? Convert.ToDouble(strArr3[5]) : -1;
             if (strArr3.Count() > 6)
             {
                 keyAndPoint.Para = strArr3[6];

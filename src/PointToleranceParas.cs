@@ -250,10 +250,10 @@ namespace Elnotra.Model
         public void ResetGrade(eToleranceGrade grand)
         {
             // Each grade sets only the ratios it lists. Fields a branch does not touch, such as P
-            // in default_ and GB3216_2005_2 or MinE in the final else, keep their earlier values
+            // in GB3216_2005_1 and GB3216_2005_2 or MinE in the final else, keep their earlier values
             // when this is called on an existing object.
             ToleranceGrade = (int)grand;
-            if (grand == eToleranceGrade.default_)
+            if (grand == eToleranceGrade.GB3216_2005_1)
             {
                 TolRatioMinQ = 0.955;
                 TolRatioMaxQ = 1.045;
@@ -442,7 +442,7 @@ namespace Elnotra.Model
         /// </summary>
         public static double GetTolerance4Eta(eToleranceGrade grand)
         {
-            if (grand == eToleranceGrade.default_)
+            if (grand == eToleranceGrade.GB3216_2005_1)
             {
                 return 0.03;
             }

@@ -78,8 +78,8 @@ namespace Elnotra.Common
             if (tolerance.ToString().Contains("ISO9906"))
                 return "ISO9906";
 
-            // Every localization other than China gets the English label.
-            if (location == eLocalizationType.China)
+            // Every localization other than zhCN gets the English label.
+            if (location == eLocalizationType.zhCN)
                 return "特殊标准";
             else
                 return "Special Standard";
@@ -127,7 +127,7 @@ namespace Elnotra.Common
                 case eToleranceGrade.自定义:
                     // Only 自定义 depends on localization here; every other label is the same in all
                     // locales.
-                    if (location == eLocalizationType.China)
+                    if (location == eLocalizationType.zhCN)
                         return "自定义"; 
                     else
                         return "user-defined";
