@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Globalization;
 
 namespace Elnotra.Model
 {
@@ -31,10 +32,10 @@ namespace Elnotra.Model
             if (string.IsNullOrEmpty(strPara)) return;
             string[] arryStrPara = strPara.Split(',');
             if (arryStrPara.Count() < 5) return;
-            this._minX = Convert.ToDouble(arryStrPara[1]);
-            this._maxX = Convert.ToDouble(arryStrPara[2]);
-            this._minY = Convert.ToDouble(arryStrPara[3]);
-            this._maxY = Convert.ToDouble(arryStrPara[4]);
+            this._minX = Convert.ToDouble(arryStrPara[1], CultureInfo.InvariantCulture);
+            this._maxX = Convert.ToDouble(arryStrPara[2], CultureInfo.InvariantCulture);
+            this._minY = Convert.ToDouble(arryStrPara[3], CultureInfo.InvariantCulture);
+            this._maxY = Convert.ToDouble(arryStrPara[4], CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -46,10 +47,10 @@ namespace Elnotra.Model
             string[] arryStrPara = strPara.Split(',');
             if (arryStrPara.Count() < 5) return null;
             Boundary model = new Boundary();
-            model._minX = Convert.ToDouble(arryStrPara[1]);
-            model._maxX = Convert.ToDouble(arryStrPara[2]);
-            model._minY = Convert.ToDouble(arryStrPara[3]);
-            model._maxY = Convert.ToDouble(arryStrPara[4]);
+            model._minX = Convert.ToDouble(arryStrPara[1], CultureInfo.InvariantCulture);
+            model._maxX = Convert.ToDouble(arryStrPara[2], CultureInfo.InvariantCulture);
+            model._minY = Convert.ToDouble(arryStrPara[3], CultureInfo.InvariantCulture);
+            model._maxY = Convert.ToDouble(arryStrPara[4], CultureInfo.InvariantCulture);
             return model;
         }
 
@@ -84,12 +85,12 @@ namespace Elnotra.Model
         }
 
         /// <summary>
-        /// Numbers are written in the current culture, as parsing reads them, e.g. (0, 10, -5, 5)
+        /// Numbers are written in the invariant culture, as parsing reads them, e.g. (0, 10, -5, 5)
         /// gives "V1,0,10,-5,5".
         /// </summary>
         public static string ToDsString(Boundary point)
         {
-            return String.Format("V1,{0},{1},{2},{3}", point._minX, point._maxX, point._minY, point._maxY);
+            return String.Format(CultureInfo.InvariantCulture, "V1,{0},{1},{2},{3}", point._minX, point._maxX, point._minY, point._maxY);
         }
         
     }

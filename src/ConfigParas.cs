@@ -14,13 +14,13 @@ namespace Elnotra.Model
                 if (!string.IsNullOrEmpty(_dataFolder)) return _dataFolder;
                 _dataFolder = ConfigurationManager.AppSettings["DataFolder"];
                 // No setting gives BaseDirectory plus "Data"; a ".\" prefix is replaced by
-                // BaseDirectory, a ".." prefix by BaseDirectory cut at its last backslash.
+                // BaseDirectory, a ".." prefix by the parent folder of BaseDirectory.
                 if (string.IsNullOrEmpty(_dataFolder))
                     _dataFolder = System.AppDomain.CurrentDomain.BaseDirectory + "Data";
                 else if (_dataFolder.StartsWith(@".\"))
                     _dataFolder = System.AppDomain.CurrentDomain.BaseDirectory + _dataFolder.Substring(2, _dataFolder.Length - 2);
                 else if (_dataFolder.StartsWith(".."))
-                    _dataFolder = System.AppDomain.CurrentDomain.BaseDirectory.Substring(0, System.AppDomain.CurrentDomain.BaseDirectory.LastIndexOf(@"\")) + _dataFolder.Substring(2, _dataFolder.Length - 2);
+                    _dataFolder = System.AppDomain.CurrentDomain.BaseDirectory.Substring(0, System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\').LastIndexOf(@"\")) + _dataFolder.Substring(2, _dataFolder.Length - 2);
                 return _dataFolder;
             }
             set { _dataFolder = value; }

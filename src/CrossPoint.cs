@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Globalization;
 
 namespace Elnotra.Model
 {
@@ -38,10 +39,10 @@ namespace Elnotra.Model
             {
                 return;
             }
-            MinX = Convert.ToDouble(strParas[0]);
-            MaxX = Convert.ToDouble(strParas[1]);
-            MinY = Convert.ToDouble(strParas[2]);
-            MaxY = Convert.ToDouble(strParas[3]);
+            MinX = Convert.ToDouble(strParas[0], CultureInfo.InvariantCulture);
+            MaxX = Convert.ToDouble(strParas[1], CultureInfo.InvariantCulture);
+            MinY = Convert.ToDouble(strParas[2], CultureInfo.InvariantCulture);
+            MaxY = Convert.ToDouble(strParas[3], CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -124,7 +125,7 @@ namespace Elnotra.Model
 
         public string ToDsString()
         {
-            return string.Format("{0},{1},{2},{3}",
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}",
                     MinX,
                     MaxX,
                     MinY,

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Globalization;
 
 namespace Elnotra.Model
 {
@@ -34,10 +35,10 @@ namespace Elnotra.Model
             {
                 return;
             }
-            MinRatioX = Convert.ToDouble(strParas[0]);
-            MaxRatioX = Convert.ToDouble(strParas[1]);
-            MinRatioY = Convert.ToDouble(strParas[2]);
-            MaxRatioY = Convert.ToDouble(strParas[3]);
+            MinRatioX = Convert.ToDouble(strParas[0], CultureInfo.InvariantCulture);
+            MaxRatioX = Convert.ToDouble(strParas[1], CultureInfo.InvariantCulture);
+            MinRatioY = Convert.ToDouble(strParas[2], CultureInfo.InvariantCulture);
+            MaxRatioY = Convert.ToDouble(strParas[3], CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -123,7 +124,7 @@ namespace Elnotra.Model
 
         public string ToDsString()
         {
-            return string.Format("{0},{1},{2},{3}",
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}",
                     MinRatioX,
                     MaxRatioX,
                     MinRatioY,

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
+using System.Globalization;
 
 namespace Elnotra.Model
 {
@@ -60,7 +61,7 @@ namespace Elnotra.Model
             if (pp.Count() < 2)
                 return null;
 
-            return new FeatPoint(Convert.ToDouble(pp[0]), Convert.ToDouble(pp[1]));
+            return new FeatPoint(Convert.ToDouble(pp[0], CultureInfo.InvariantCulture), Convert.ToDouble(pp[1], CultureInfo.InvariantCulture));
         }
 
         ///////////////////////////////////////////////////////////////////////////

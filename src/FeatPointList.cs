@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 
 using Elnotra.Common;
 
@@ -90,8 +91,8 @@ namespace Elnotra.Model
                 string[] pp = ss[k].Split(',');
 
                 FeatPoint pt = new FeatPoint();
-                pt.X = Convert.ToDouble(pp[0]);
-                pt.Y = Convert.ToDouble(pp[1]);
+                pt.X = Convert.ToDouble(pp[0], CultureInfo.InvariantCulture);
+                pt.Y = Convert.ToDouble(pp[1], CultureInfo.InvariantCulture);
 
                 Add(pt);
             }
@@ -336,7 +337,7 @@ namespace Elnotra.Model
         }
 
         /// <summary>
-        /// Writes the same "N|x,y|..." form the string constructor reads, using current-culture
+        /// Writes the same "N|x,y|..." form the string constructor reads, using invariant-culture
         /// number formatting.
         /// </summary>
         public static string ToDsString(List<FeatPoint> points)
@@ -349,9 +350,9 @@ namespace Elnotra.Model
             for (int k = 0; k < points.Count; k++)
             {
                 sb.Append("|");
-                sb.Append(points[k].X);
+                sb.Append(points[k].X.ToString(CultureInfo.InvariantCulture));
                 sb.Append(",");
-                sb.Append(points[k].Y);
+                sb.Append(points[k].Y.ToString(CultureInfo.InvariantCulture));
             }
             return sb.ToString();
         }
@@ -366,9 +367,9 @@ namespace Elnotra.Model
             for (int k = 0; k < points.Count; k++)
             {
                 sb.Append("|");
-                sb.Append(points[k].X);
+                sb.Append(points[k].X.ToString(CultureInfo.InvariantCulture));
                 sb.Append(",");
-                sb.Append(points[k].Y);
+                sb.Append(points[k].Y.ToString(CultureInfo.InvariantCulture));
             }
             return sb.ToString();
         }

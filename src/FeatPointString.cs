@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
+using System.Globalization;
 
 namespace Elnotra.Model
 {
@@ -110,12 +111,11 @@ namespace Elnotra.Model
         }
 
         /// <summary>
-        /// The base hash may read more than X and Y, so points equal here can hash differently in a
-        /// dictionary or set.
+        /// Hashes X and Y, the fields Equals compares.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return X.GetHashCode() ^ Y.GetHashCode();
         }
 
 
@@ -166,8 +166,8 @@ namespace Elnotra.Model
                 FeatPointString pt = new FeatPointString();
                 // Field 0 is the name and 1 and 2 the coordinates, matching ToDsString.
                 pt.StringValue = pp[0];
-                pt.X = Convert.ToDouble(pp[1]);
-                pt.Y = Convert.ToDouble(pp[2]);
+                pt.X = Convert.ToDouble(pp[1], CultureInfo.InvariantCulture);
+                pt.Y = Convert.ToDouble(pp[2], CultureInfo.InvariantCulture);
 
                 Add(pt);
             }
@@ -190,9 +190,9 @@ namespace Elnotra.Model
                 sb.Append("|");
                 sb.Append(points[k].StringValue);
                 sb.Append(",");
-                sb.Append(points[k].X);
+                sb.Append(points[k].X.ToString(CultureInfo.InvariantCulture));
                 sb.Append(",");
-                sb.Append(points[k].Y);
+                sb.Append(points[k].Y.ToString(CultureInfo.InvariantCulture));
             }
             return sb.ToString();
         }

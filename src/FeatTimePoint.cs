@@ -174,8 +174,10 @@ namespace Elnotra.Model
 
         public int GetHashCode(FeatTimePoint obj)
         {
-            // Hashes Time only; in X or Y mode, equal points with different times get different
-            // hashes, so hash lookups miss them.
+            // Time and ALL need equal times, so Time is hashed; X and Y match within a tolerance,
+            // which only a constant hash fits.
+            if (CompareType == eCompareType.X || CompareType == eCompareType.Y)
+                return 0;
             return obj.Time.GetHashCode();
         }
     }

@@ -62,13 +62,16 @@ namespace Elnotra.Model
         }
 
         /// <summary>
-        /// The hash always uses ID, whatever CompareType is. Under the X, Y, Time or ALL rules, two
-        /// points that count as equal but have different IDs usually get different hashes, so
-        /// hash-based lookups and Distinct may keep both.
+        /// The hash follows CompareType: ID for ID, Time for Time and ALL, and a constant for X and
+        /// Y, whose tolerance no other hash fits.
         /// </summary>
         public int GetHashCode(FeatTimePointEx obj)
         {
-            return obj.ID.GetHashCode();
+            if (CompareType == eCompareType.ID)
+                return obj.ID.GetHashCode();
+            if (CompareType == eCompareType.Time || CompareType == eCompareType.ALL)
+                return obj.Time.GetHashCode();
+            return 0;
         }
 
         public enum eCompareType

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 
 namespace Elnotra.Model
 {
@@ -124,20 +125,16 @@ namespace Elnotra.Model
             }
             string[] gc1 = dsString.Split(new char[] { ',' });
             // Fewer than five fields returns false with nothing changed. A field that is not a
-            // number throws partway through, after the earlier fields have already been assigned.
+            // number throws before any field is assigned.
             if (gc1.Count() < 5) return false;
-            // The Convert calls read with the current culture, so a comma-decimal culture clashes
-            // with the comma separator.
-            ID = Convert.ToInt32(gc1[0]);
-            Q = Convert.ToDouble(gc1[1]);
-            H = Convert.ToDouble(gc1[2]);
-            E = Convert.ToDouble(gc1[3]);
-            P = Convert.ToDouble(gc1[4]);
+            int id = Convert.ToInt32(gc1[0]);
+            double q = Convert.ToDouble(gc1[1], CultureInfo.InvariantCulture);
+            double h = Convert.ToDouble(gc1[2], CultureInfo.InvariantCulture);
+            double e = Convert.ToDouble(gc1[3], CultureInfo.InvariantCulture);
+            double p = Convert.ToDouble(gc1[4], CultureInfo.InvariantCulture);
             // Only a sixth field sets NPSH; with exactly five the NPSH already held is kept.
-            if (gc1.Count() > 5)
-            {
-                NPSH = Convert.ToDouble(gc1[5]);
-            }
+            double npsh = gc1.Count() > 5 ? Convert.ToDouble(gc1[5], CultureInfo.InvariantCulture) : NPSH;
+            ID = id; Q = q; H = h; E = e; P = p; NPSH = npsh;
             return true;
         }
 
@@ -168,11 +165,11 @@ namespace Elnotra.Model
             return new GroupPoint
             {
                 ID = Convert.ToInt32(gc1[0]),
-                Q = Convert.ToDouble(gc1[1]),
-                H = Convert.ToDouble(gc1[2]),
-                E = Convert.ToDouble(gc1[3]),
-                P = Convert.ToDouble(gc1[4]),
-                NPSH = gc1.Count() > 5 ? Convert.ToDouble(gc1[5]) : -1
+                Q = Convert.ToDouble(gc1[1], CultureInfo.InvariantCulture),
+                H = Convert.ToDouble(gc1[2], CultureInfo.InvariantCulture),
+                E = Convert.ToDouble(gc1[3], CultureInfo.InvariantCulture),
+                P = Convert.ToDouble(gc1[4], CultureInfo.InvariantCulture),
+                NPSH = gc1.Count() > 5 ? Convert.ToDouble(gc1[5], CultureInfo.InvariantCulture) : -1
             };
         }
 
@@ -220,7 +217,7 @@ namespace Elnotra.Model
         {
             // The field order ID,Q,H,E,P,NPSH is the one ResetParas and ToParameter read, so this
             // text parses back to the same values.
-            return string.Format("{0},{1},{2},{3},{4},{5}", ID, Q, H, E, P, NPSH);
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", ID, Q, H, E, P, NPSH);
         }
 
         /// <summary>

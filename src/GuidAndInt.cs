@@ -118,7 +118,7 @@ namespace Elnotra.Model
             }
             else
             {
-                return 1;
+                return gid1.CompareTo(obj2.GID);
             }
         }
     }

@@ -90,13 +90,12 @@ namespace Elnotra.Model
         #region IComparer<GuidAndString> 成员
 
         /// <summary>
-        /// Only tells equal from unequal, and never returns a negative value, so it is not a valid
-        /// ordering for sorting.
+        /// Orders by GID.
         /// </summary>
         int IComparer<GuidAndString>.Compare(GuidAndString obj1, GuidAndString obj2)
         {
             if (obj1.GID.ToString() != obj2.GID.ToString())
-                return 1;
+                return obj1.GID.CompareTo(obj2.GID);
             else
                 return 0;
         }

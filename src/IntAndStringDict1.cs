@@ -10,7 +10,7 @@ namespace Elnotra.Model
     /// Int-String1表
     /// </summary>
     [Serializable]
-    [DataContract]
+    [CollectionDataContract]
     public class IntAndStringDict1 : Dictionary<int, string>
     {
 
@@ -21,6 +21,10 @@ namespace Elnotra.Model
 
         #region "构造函数"
         public IntAndStringDict1()
+        {
+        }
+        protected IntAndStringDict1(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
         /// <summary>

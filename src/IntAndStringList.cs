@@ -24,14 +24,14 @@ namespace Elnotra.Model
             }
         }
         /// <summary>
-        /// Empty text, or text without any '|', gives an empty list, so a single item such as
-        /// "5:abc" is not read. Segments without ':' are skipped, a non-numeric ID throws
-        /// FormatException, and text after a second ':' is dropped.
+        /// Empty text gives an empty list; a single item such as "5:abc" needs no '|'. Segments
+        /// without ':' are skipped, a non-numeric ID throws FormatException, and text after a
+        /// second ':' is dropped.
         /// </summary>
         public IntAndStringList1(string strStore)
         {
 			if (string.IsNullOrEmpty(strStore)) return;
-			if(!strStore.Contains('|')) return;		//'|'是分隔符
+			if(!strStore.Contains('|') && !strStore.Contains(':')) return;		//'|'是分隔符
 	        string[] exAry = strStore.Split('|');
             string[] itemAry;
             foreach(string s in exAry)
@@ -185,12 +185,16 @@ namespace Elnotra.Model
 	/// 输出格式：Key:值|Key:值
 	/// </summary>
 	[Serializable]
-	[DataContract]
+	[CollectionDataContract]
 	public class StringAndStringDict1 : Dictionary<string, string>
     {
         public eKeyAndValueToStringSplitType GetSplitType() { return eKeyAndValueToStringSplitType.单竖线_单冒号; }
 
         public StringAndStringDict1()
+        {
+        }
+        protected StringAndStringDict1(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
 
@@ -415,7 +419,8 @@ namespace Elnotra.Model
                     sb.Append(modelList[i].Key.Replace(":", "：").Replace("|", ""));
                 }
                 sb.Append(":");
-                sb.Append(modelList[i].StringValue.Replace(":", "").Replace("|", ""));
+                if (!string.IsNullOrEmpty(modelList[i].StringValue))
+                    sb.Append(modelList[i].StringValue.Replace(":", "：").Replace("|", ""));
             }
             return sb.ToString();
         }

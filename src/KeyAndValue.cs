@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Globalization;
 using Elnotra.Model;
 
 namespace Elnotra.Model
@@ -91,13 +92,13 @@ namespace Elnotra.Model
                 return false;
             }
             ID = Convert.ToInt32(strArr3[0]);
-            Q = Convert.ToDouble(strArr3[1]);
-            H = Convert.ToDouble(strArr3[2]);
-            E = Convert.ToDouble(strArr3[3]);
-            P = Convert.ToDouble(strArr3[4]);
+            Q = Convert.ToDouble(strArr3[1], CultureInfo.InvariantCulture);
+            H = Convert.ToDouble(strArr3[2], CultureInfo.InvariantCulture);
+            E = Convert.ToDouble(strArr3[3], CultureInfo.InvariantCulture);
+            P = Convert.ToDouble(strArr3[4], CultureInfo.InvariantCulture);
             if (strArr3.Count() > 5)
             {
-                NPSH = Convert.ToDouble(strArr3[5]);
+                NPSH = Convert.ToDouble(strArr3[5], CultureInfo.InvariantCulture);
             }
             if (strArr3.Count() > 6)
             {
@@ -131,11 +132,11 @@ namespace Elnotra.Model
             }
             GroupParaPoint keyAndPoint = new GroupParaPoint();
             keyAndPoint.ID = Convert.ToInt32(strArr3[0]);
-            keyAndPoint.Q = Convert.ToDouble(strArr3[1]);
-            keyAndPoint.H = Convert.ToDouble(strArr3[2]);
-            keyAndPoint.E = Convert.ToDouble(strArr3[3]);
-            keyAndPoint.P = Convert.ToDouble(strArr3[4]);
-            keyAndPoint.NPSH = strArr3.Count() > 5 ? Convert.ToDouble(strArr3[5]) : -1;
+            keyAndPoint.Q = Convert.ToDouble(strArr3[1], CultureInfo.InvariantCulture);
+            keyAndPoint.H = Convert.ToDouble(strArr3[2], CultureInfo.InvariantCulture);
+            keyAndPoint.E = Convert.ToDouble(strArr3[3], CultureInfo.InvariantCulture);
+            keyAndPoint.P = Convert.ToDouble(strArr3[4], CultureInfo.InvariantCulture);
+            keyAndPoint.NPSH = strArr3.Count() > 5 ? Convert.ToDouble(strArr3[5], CultureInfo.InvariantCulture) : -1;
             if (strArr3.Count() > 6)
             {
                 keyAndPoint.Para = strArr3[6];
@@ -173,9 +174,9 @@ namespace Elnotra.Model
         #region 序列化相关方法
         public string ToDsString()
         {
-            // Comma-separated in culture-dependent number format, so a Para containing a comma is
-            // cut at that comma when read back.
-            return string.Format("{0},{1},{2},{3},{4},{5},{6}", ID, Q, H, E, P, NPSH, Para);
+            // Comma-separated with invariant-culture numbers; a Para containing a comma is cut at
+            // that comma when read back.
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6}", ID, Q, H, E, P, NPSH, Para);
         }
         #endregion
         public GroupParaPoint RoundAll(int decimals)

@@ -179,11 +179,12 @@ namespace Elnotra.Model
             }
 
             /// <summary>
-            /// The hash uses only the ID. Under eCompareType.Value, pairs that are equal usually
-            /// have different hashes, so hashed collections will not match them.
+            /// The hash uses the value under eCompareType.Value and the ID otherwise.
             /// </summary>
             public int GetHashCode(LongAndInt obj)
             {
+                if (CompareType == eCompareType.Value)
+                    return obj.IntValue.GetHashCode();
                 return obj.ID.GetHashCode();
             }
 

@@ -101,9 +101,9 @@ namespace Elnotra.Model
         /// </summary>
         /// <param name="strPara"></param>
         /// <returns></returns>
-        public static LongAndStringList1 ToParameter(string strPara)
+        public static LongAndStringDict1 ToParameter(string strPara)
         {
-            return new LongAndStringList1(strPara);
+            return new LongAndStringDict1(strPara);
         }
         /// <summary>
         /// 生成字符串

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Globalization;
 using Elnotra.Common;
 
 namespace Elnotra.Model
@@ -190,22 +191,22 @@ namespace Elnotra.Model
             else if (strRes.Count() == 4)
             {
                 ToleranceGrade = 1;
-                TolRatioMinQ = Convert.ToDouble(strRes[0]);
-                TolRatioMaxQ = Convert.ToDouble(strRes[1]);
-                TolRatioMinH = Convert.ToDouble(strRes[2]);
-                TolRatioMaxH = Convert.ToDouble(strRes[3]);
+                TolRatioMinQ = Convert.ToDouble(strRes[0], CultureInfo.InvariantCulture);
+                TolRatioMaxQ = Convert.ToDouble(strRes[1], CultureInfo.InvariantCulture);
+                TolRatioMinH = Convert.ToDouble(strRes[2], CultureInfo.InvariantCulture);
+                TolRatioMaxH = Convert.ToDouble(strRes[3], CultureInfo.InvariantCulture);
                 return;
             }
             else if (strRes.Count() == 8)
             {
                 ToleranceGrade = Convert.ToInt32(strRes[0]);
-                TolRatioMinQ = Convert.ToDouble(strRes[1]);
-                TolRatioMaxQ = Convert.ToDouble(strRes[2]);
-                TolRatioMinH = Convert.ToDouble(strRes[3]);
-                TolRatioMaxH = Convert.ToDouble(strRes[4]);
-                TolRatioMinP = Convert.ToDouble(strRes[5]);
-                TolRatioMaxP = Convert.ToDouble(strRes[6]);
-                TolRatioMinE = Convert.ToDouble(strRes[7]);
+                TolRatioMinQ = Convert.ToDouble(strRes[1], CultureInfo.InvariantCulture);
+                TolRatioMaxQ = Convert.ToDouble(strRes[2], CultureInfo.InvariantCulture);
+                TolRatioMinH = Convert.ToDouble(strRes[3], CultureInfo.InvariantCulture);
+                TolRatioMaxH = Convert.ToDouble(strRes[4], CultureInfo.InvariantCulture);
+                TolRatioMinP = Convert.ToDouble(strRes[5], CultureInfo.InvariantCulture);
+                TolRatioMaxP = Convert.ToDouble(strRes[6], CultureInfo.InvariantCulture);
+                TolRatioMinE = Convert.ToDouble(strRes[7], CultureInfo.InvariantCulture);
                 return;
             }
             else
@@ -373,9 +374,9 @@ namespace Elnotra.Model
             }
             else if (grand == eToleranceGrade.ISO9906_2012_2U)
             {
-                TolRatioMinQ = 0.84;
+                TolRatioMinQ = 1;
                 TolRatioMaxQ = 1.16;
-                TolRatioMinH = 0.9;
+                TolRatioMinH = 1;
                 TolRatioMaxH = 1.1;
                 TolRatioMinP = 1;
                 TolRatioMaxP = 1.16;
@@ -498,6 +499,14 @@ namespace Elnotra.Model
             {
                 return 0.07;
             }
+            else if (grand == eToleranceGrade.API685_2020)
+            {
+                return 0;
+            }
+            else if (grand == eToleranceGrade.企业标准1)
+            {
+                return PointToleranceParasHepler.CorpToleranceParas1 == null ? 0.05 : PointToleranceParasHepler.CorpToleranceParas1.TolRatioMinE;
+            }
             return 0.07;
         }
 
@@ -558,7 +567,7 @@ namespace Elnotra.Model
         {
             // Always writes all eight fields with the grade first, so the string constructor's
             // eight-field form reads it back.
-            return string.Format("{0},{1},{2},{3},{4},{5},{6},{7}", this._toleranceGrade,
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7}", this._toleranceGrade,
                 TolRatioMinQ, TolRatioMaxQ, TolRatioMinH, TolRatioMaxH, this.TolRatioMinP, this.TolRatioMaxP, this.TolRatioMinE);
         }
     }

@@ -10,7 +10,7 @@ namespace Elnotra.Model
     /// String-String2表
     /// </summary>
     [Serializable]
-    [DataContract]
+    [CollectionDataContract]
     public class StringAndStringDict2 : Dictionary<String, string>
     {
 
@@ -24,6 +24,10 @@ namespace Elnotra.Model
         public StringAndStringDict2()
         {
             
+        }
+        protected StringAndStringDict2(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
         }
         /// <summary>
         /// 加载配置串

@@ -182,7 +182,10 @@ namespace Elnotra.Model
 
             public int GetHashCode(TimeAndDecimal obj)
             {
-                // The hash uses time only, so it does not agree with Value mode.
+                // Time and ALL need equal times, so time is hashed; Value matches within a
+                // tolerance, which only a constant hash fits.
+                if (this.CompareType == eCompareType.Value)
+                    return 0;
                 return obj.Time.GetHashCode();
             }
 

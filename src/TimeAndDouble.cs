@@ -170,8 +170,7 @@ namespace Elnotra.Model
                     case eCompareType.Time:
                         return (lhs.Time == rhs.Time);
                     case eCompareType.Value:
-                        // Only the distance between values counts, so the hash below does not
-                        // match this case.
+                        // Only the distance between values counts.
                         if (Math.Abs(lhs.DoubleValue - rhs.DoubleValue) < this.ignoreDis)
                             return true;
                         break;
@@ -188,8 +187,10 @@ namespace Elnotra.Model
 
             public int GetHashCode(TimeAndDouble obj)
             {
-                // The hash uses time only. It agrees with the Time and ALL modes; in Value mode,
-                // equal items with different times get different hashes.
+                // Time and ALL need equal times, so time is hashed; Value matches within a
+                // tolerance, which only a constant hash fits.
+                if (this.CompareType == eCompareType.Value)
+                    return 0;
                 return obj.Time.GetHashCode();
             }
 

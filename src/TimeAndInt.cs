@@ -99,9 +99,7 @@ namespace Elnotra.Model
                 }
                 else
                 {
-                    // For ints this is exact equality. The subtraction can overflow for values of
-                    // opposite sign near the int limits.
-                    if (Math.Abs(obj1.IntValue - obj2.IntValue) < 0.0001)
+                    if (obj1.IntValue == obj2.IntValue)
                     {
                         return 0;
                     }
@@ -152,12 +150,11 @@ namespace Elnotra.Model
                     case eCompareType.Time:
                         return (lhs.Time == rhs.Time);
                     case eCompareType.Value:
-                        // For ints, a difference below 1 means the values are equal.
-                        if (Math.Abs(lhs.IntValue - rhs.IntValue) < 1)
+                        if (lhs.IntValue == rhs.IntValue)
                             return true;
                         break;
                     case eCompareType.ALL:
-                        if (Math.Abs(lhs.IntValue - rhs.IntValue) < 1
+                        if (lhs.IntValue == rhs.IntValue
                             && lhs.Time == rhs.Time)
                             return true;
                         break;
@@ -169,7 +166,9 @@ namespace Elnotra.Model
 
             public int GetHashCode(TimeAndInt obj)
             {
-                // The hash uses time only, so it does not agree with Value mode.
+                // Value mode hashes the value; Time and ALL need equal times, so time is hashed.
+                if (this.CompareType == eCompareType.Value)
+                    return obj.IntValue.GetHashCode();
                 return obj.Time.GetHashCode();
             }
 

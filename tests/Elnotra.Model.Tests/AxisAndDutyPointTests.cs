@@ -66,6 +66,7 @@ namespace Elnotra.Model.Tests
             Assert.Equal("Q:10.0,H:20.0,E:70.0,P:5.0", point.ToString());
             Assert.Equal(point.ToDsString(), GroupPointConver.ToDsString(point));
             Assert.Equal(2.5, GroupPointConver.ToParameter("3,10,20,70,5,2.5").NPSH);
+            CurveTests.UnderDecimalComma(() => Assert.Equal("3,10.5,20,70,5,2.5", new GroupPoint("3,10.5,20,70,5,2.5").ToDsString()));
         }
 
         [Fact]
@@ -164,6 +165,7 @@ namespace Elnotra.Model.Tests
             Assert.Equal(3.2, seven.NPSH);
             Assert.Equal("surge", seven.Para);
             Assert.Equal("1,10,20,70,5,3.2,surge", seven.ToDsString());
+            CurveTests.UnderDecimalComma(() => Assert.Equal("1,10,20,70,5,3.2,surge", new GroupParaPoint("1,10,20,70,5,3.2,surge").ToDsString()));
 
             var held = new GroupParaPoint(1, 10, 20, 70, 5, 3);
             Assert.True(held.ResetParas("x|2,11,21,71,6"));

@@ -59,18 +59,20 @@ namespace Elnotra.Model.Tests
             var all = new LongAndInt.EqualComparer(LongAndInt.EqualComparer.eCompareType.ALL);
             Assert.False(all.Equals(items[0], sameId));
             Assert.True(all.Equals(items[0], new LongAndInt(1, 30)));
+            Assert.Single(new[] { items[0], sameValue }.Distinct(new LongAndInt.EqualComparer(LongAndInt.EqualComparer.eCompareType.Value)));
         }
 
         [Fact]
-        public void GuidComparersOnlyTellEqualFromUnequal()
+        public void GuidComparersOrderByGid()
         {
             Guid a = Guid.NewGuid();
+            Guid[] gids = Enumerable.Range(0, 20).Select(i => Guid.NewGuid()).ToArray();
             IComparer<GuidAndInt> intComparer = new GuidAndIntComparer();
             Assert.Equal(0, intComparer.Compare(new GuidAndInt(a, 1), new GuidAndInt(a, 2)));
-            Assert.Equal(1, intComparer.Compare(new GuidAndInt(a, 1), new GuidAndInt(Guid.NewGuid(), 1)));
+            Assert.Equal(gids.OrderBy(g => g), SortedKeys(gids.Select(g => new GuidAndInt(g, 1)), intComparer, m => m.GID));
             IComparer<GuidAndString> stringComparer = new GuidAndStringComparer();
             Assert.Equal(0, stringComparer.Compare(new GuidAndString(a, "x"), new GuidAndString(a, "y")));
-            Assert.Equal(1, stringComparer.Compare(new GuidAndString(Guid.NewGuid(), "x"), new GuidAndString(a, "x")));
+            Assert.Equal(gids.OrderBy(g => g), SortedKeys(gids.Select(g => new GuidAndString(g, "x")), stringComparer, m => m.GID));
 
             var ints = new[] { new GuidAndInt(a, 1), new GuidAndInt(a, 2), new GuidAndInt(Guid.NewGuid(), 1) };
             Assert.Equal(2, ints.Distinct(new GuidAndIntEqualComparer()).Count());
@@ -110,6 +112,7 @@ namespace Elnotra.Model.Tests
             Assert.False(new FeatTimePointEqualComparer(0.0001, FeatTimePointEqualComparer.eCompareType.X).Equals(points[0], near));
             Assert.False(new FeatTimePointEqualComparer(0.001, FeatTimePointEqualComparer.eCompareType.ALL).Equals(points[0], near));
             Assert.True(new FeatTimePointEqualComparer(0.001, FeatTimePointEqualComparer.eCompareType.ALL).Equals(points[1], new FeatTimePoint(T0, 3.0005, 20)));
+            Assert.Single(new[] { points[0], near }.Distinct(new FeatTimePointEqualComparer(0.001, FeatTimePointEqualComparer.eCompareType.X)));
         }
 
         [Fact]
@@ -134,6 +137,8 @@ namespace Elnotra.Model.Tests
             Assert.True(new FeatTimePointExEqualComparer(FeatTimePointExEqualComparer.eCompareType.ALL).Equals(points[0], twin));
             Assert.False(new FeatTimePointExEqualComparer(0.0001, FeatTimePointExEqualComparer.eCompareType.ALL).Equals(points[0], twin));
             Assert.True(new FeatTimePointExEqualComparer(FeatTimePointExEqualComparer.eCompareType.ID).Equals(points[1], new FeatTimePointEx(1, T0, 0, 0)));
+            Assert.Single(new[] { points[0], twin }.Distinct(new FeatTimePointExEqualComparer(FeatTimePointExEqualComparer.eCompareType.X)));
+            Assert.Single(new[] { points[0], twin }.Distinct(new FeatTimePointExEqualComparer(FeatTimePointExEqualComparer.eCompareType.Time)));
         }
 
         [Fact]
@@ -147,6 +152,8 @@ namespace Elnotra.Model.Tests
             Assert.True(new TimeAndDouble.EqualComparer(0.001, TimeAndDouble.EqualComparer.eCompareType.ALL).Equals(doubles[0], doubleTwin));
             Assert.False(new TimeAndDouble.EqualComparer(0.0001, TimeAndDouble.EqualComparer.eCompareType.Value).Equals(doubles[0], doubleTwin));
             Assert.False(new TimeAndDouble.EqualComparer(0.001, TimeAndDouble.EqualComparer.eCompareType.ALL).Equals(doubles[0], doubles[1]));
+            var doubleLater = new TimeAndDouble(T0.AddDays(1), 1.0005);
+            Assert.Single(new[] { doubles[0], doubleLater }.Distinct(new TimeAndDouble.EqualComparer(0.001, TimeAndDouble.EqualComparer.eCompareType.Value)));
 
             var decimals = new[] { new TimeAndDecimal(T0.AddHours(1), 1m), new TimeAndDecimal(T0, 2.0) };
             Assert.Equal(new[] { 2m, 1 }, SortedKeys(decimals, new TimeAndDecimal.Comparer(), m => m.DecimalValue));
@@ -156,6 +163,7 @@ namespace Elnotra.Model.Tests
             Assert.True(new TimeAndDecimal.EqualComparer(0.001m, TimeAndDecimal.EqualComparer.eCompareType.Value).Equals(decimals[0], decimalTwin));
             Assert.False(new TimeAndDecimal.EqualComparer(0.001m, TimeAndDecimal.EqualComparer.eCompareType.ALL).Equals(decimals[0], decimalTwin));
             Assert.True(new TimeAndDecimal.EqualComparer(0.001m, TimeAndDecimal.EqualComparer.eCompareType.ALL).Equals(decimals[0], new TimeAndDecimal(decimals[0])));
+            Assert.Single(new[] { decimals[0], decimalTwin }.Distinct(new TimeAndDecimal.EqualComparer(0.001m, TimeAndDecimal.EqualComparer.eCompareType.Value)));
 
             var ints = new[] { new TimeAndInt(T0.AddHours(1), 1), new TimeAndInt(T0, 2) };
             Assert.Equal(new[] { 2, 1 }, SortedKeys(ints, new TimeAndInt.Comparer(), m => m.IntValue));
@@ -164,6 +172,7 @@ namespace Elnotra.Model.Tests
             Assert.False(new TimeAndInt.EqualComparer().Equals(ints[0], new TimeAndInt(T0, 1)));
             Assert.False(new TimeAndInt.EqualComparer(TimeAndInt.EqualComparer.eCompareType.ALL).Equals(ints[0], new TimeAndInt(T0, 1)));
             Assert.True(new TimeAndInt.EqualComparer(TimeAndInt.EqualComparer.eCompareType.ALL).Equals(ints[0], new TimeAndInt(ints[0])));
+            Assert.Single(new[] { ints[0], new TimeAndInt(T0, 1) }.Distinct(new TimeAndInt.EqualComparer(TimeAndInt.EqualComparer.eCompareType.Value)));
         }
     }
 }

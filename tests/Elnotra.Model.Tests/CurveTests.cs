@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using Elnotra.Common;
 using Xunit;
 
@@ -16,6 +18,18 @@ namespace Elnotra.Model.Tests
         private static FeatPointList Curve(string text)
         {
             return new FeatPointList(text);
+        }
+
+        /// <summary>
+        /// Runs the action under de-DE, whose decimal separator is a comma, then restores the
+        /// culture.
+        /// </summary>
+        internal static void UnderDecimalComma(Action action)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { action(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         private static void AssertPoint(double x, double y, FeatPoint pt)
@@ -38,6 +52,7 @@ namespace Elnotra.Model.Tests
             Assert.Equal("2|0,0|5,5", FeatPointsConver.ToDsString(FeatPointsConver.ToParameter("2|0,0|5,5")));
             var lists = new List<List<FeatPoint>> { Curve("1|0,0"), Curve("1|5,5") };
             Assert.Equal("2$1|0,0$1|5,5", FeatPointssConver.ToDsString(lists));
+            UnderDecimalComma(() => Assert.Equal("3|0,0|1.5,2|3,4", Curve("3|0,0|1.5,2|3,4").ToDsString()));
         }
 
         [Fact]
@@ -235,6 +250,7 @@ namespace Elnotra.Model.Tests
             Boundary read = new Boundary("V1,0,6,-1,9");
             Assert.Equal(new[] { 0.0, 6, -1, 9 }, new[] { read.MinX, read.MaxX, read.MinY, read.MaxY });
             Assert.Equal(9, Boundary.ToParameter("V1,0,6,-1,9").MaxY);
+            UnderDecimalComma(() => Assert.Equal("V1,0.5,6,-1,9", new Boundary("V1,0.5,6,-1,9").ToDsString()));
         }
 
         [Fact]
@@ -256,6 +272,7 @@ namespace Elnotra.Model.Tests
             Assert.Equal(3.5, list[1].X);
             Assert.Equal("2|inlet,1,2|outlet,3.5,4", list.ToDsString());
             Assert.Equal(2, FeatPointStringList.ToParameter("2|inlet,1,2|outlet,3.5,4").Count);
+            UnderDecimalComma(() => Assert.Equal("2|inlet,1,2|outlet,3.5,4", new FeatPointStringList("2|inlet,1,2|outlet,3.5,4").ToDsString()));
 
             Assert.Equal("inlet X:1,Y:2", list[0].ToString());
             Assert.Equal("( inlet,1.0, 2.0 )", list[0].ToString("0.0"));
@@ -264,6 +281,7 @@ namespace Elnotra.Model.Tests
             Assert.Equal(new FeatPointString("other", 1, 2), list[0]);
             Assert.NotEqual(new FeatPointString("inlet", 1, 3), list[0]);
             Assert.False(list[0].Equals(new FeatPoint(1, 2)));
+            Assert.Single(new HashSet<FeatPointString> { list[0], new FeatPointString("other", 1, 2) });
 
             var copy = new FeatPointString(list[0]);
             Assert.Equal("inlet", copy.StringValue);

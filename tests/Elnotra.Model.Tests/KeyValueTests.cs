@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 
 namespace Elnotra.Model.Tests
@@ -115,6 +118,27 @@ namespace Elnotra.Model.Tests
         }
 
         [Fact]
+        public void Dictionaries_DataContractAndBinarySerializationRoundTrip()
+        {
+            var serializer = new DataContractSerializer(typeof(StringAndStringDict2));
+            var formatter = new BinaryFormatter();
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, new StringAndStringDict2 { { "a", "x" } });
+                stream.Position = 0;
+                Assert.Equal("x", ((StringAndStringDict2)serializer.ReadObject(stream))["a"]);
+                stream.SetLength(0);
+                formatter.Serialize(stream, new StringAndStringDict2 { { "a", "x" } });
+                formatter.Serialize(stream, new StringAndStringDict1 { { "b", "y" } });
+                formatter.Serialize(stream, new IntAndStringDict1 { { 1, "z" } });
+                stream.Position = 0;
+                Assert.Equal("x", Assert.IsType<StringAndStringDict2>(formatter.Deserialize(stream))["a"]);
+                Assert.Equal("y", Assert.IsType<StringAndStringDict1>(formatter.Deserialize(stream))["b"]);
+                Assert.Equal("z", Assert.IsType<IntAndStringDict1>(formatter.Deserialize(stream))[1]);
+            }
+        }
+
+        [Fact]
         public void Collections_EscapeTheirSeparators()
         {
             var ints = new IntAndStringList1 { new IntAndString(1, "a:b|c") };
@@ -124,6 +148,7 @@ namespace Elnotra.Model.Tests
             Assert.Equal("3:a：bc|4:", new LongAndStringList1 { new LongAndString(4, null), new LongAndString(3, "a:b|c") }.ToDsString());
             Assert.Equal("k：1:v：2", new StringAndStringDict1 { { "k:1", "v:2|" } }.ToDsString());
             Assert.Equal("k：1:v：2|x:", StringAndStringList1.ToDsString(new StringAndStringList1 { new StringAndString("k:1", "v:2|"), new StringAndString("x", null) }));
+            Assert.Equal("k：1:v：2|x:", StringAndStringList1.ToDsString(new List<StringAndString> { new StringAndString("k:1", "v:2|"), new StringAndString("x", null) }));
             Assert.Equal("a：b:1", new StringAndDoubleList { new StringAndDouble("a:b|", 1) }.ToDsString());
             Assert.Equal("1||a:b::c", new StringAndStringDict2 { { "a:::b", "c||" } }.ToDsString());
             Assert.Equal("1||a:b::", new StringAndStringList2 { new StringAndString("a:::b", null) }.ToDsString());
@@ -132,7 +157,7 @@ namespace Elnotra.Model.Tests
         [Fact]
         public void Collections_EmptyTextAndSingleItems()
         {
-            Assert.Empty(new IntAndStringList1("5:abc"));
+            Assert.Equal("abc", new IntAndStringList1("5:abc").Single().StringValue);
             Assert.Equal("abc", new IntAndStringDict1("5:abc")[5]);
             Assert.Equal("abc", new LongAndStringList1("5:abc").Single().StringValue);
             Assert.Equal("x", new LongAndStringDict1("7:x")[7]);
@@ -227,7 +252,7 @@ namespace Elnotra.Model.Tests
             Assert.Equal("b", new LongAndStringDict1(longList)[1]);
             Assert.Equal("1:a|2:b", new LongAndStringList1(new LongAndStringDict1("2:b|1:a")).ToDsString());
             Assert.Empty(new LongAndStringList1((LongAndStringDict1)null));
-            Assert.IsType<LongAndStringList1>(LongAndStringDict1.ToParameter("1:a|2:b"));
+            Assert.IsType<LongAndStringDict1>(LongAndStringDict1.ToParameter("1:a|2:b"));
 
             var intList = new IntAndStringList1(new List<IntAndString> { new IntAndString(1, "a"), new IntAndString(1, "b") });
             Assert.Equal(2, intList.Count);

@@ -43,7 +43,7 @@ namespace Elnotra.Model.Tests
             AssertClose(new[] { 0.92, 1.08, 0.95, 1.05, 0, -1, 0.05 }, Ratios(new PointToleranceParas(eToleranceGrade.GB3216_2005_2)));
             AssertClose(new[] { 0.92, 1.08, 0.95, 1.05, 1, 1.08, 0.05 }, Ratios(new PointToleranceParas(eToleranceGrade.GB3216_2016_2B)));
             AssertClose(new[] { 1, 1.1, 1, 1.06, 1, 1.1, 0 }, Ratios(new PointToleranceParas(eToleranceGrade.ISO9906_2012_1U)));
-            AssertClose(new[] { 0.84, 1.16, 0.9, 1.1, 1, 1.16, 0.05 }, Ratios(new PointToleranceParas(eToleranceGrade.ISO9906_2012_2U)));
+            AssertClose(new[] { 1, 1.16, 1, 1.1, 1, 1.16, 0.05 }, Ratios(new PointToleranceParas(eToleranceGrade.ISO9906_2012_2U)));
             AssertClose(new[] { 1, 1, 1, 1.04, 1, 1, 0 }, Ratios(new PointToleranceParas(eToleranceGrade.API685_2020)));
             // A grade without a branch of its own gets the Q and H limits only.
             AssertClose(new[] { 0.92, 1.08, 0.95, 1.05, 0, -1, 0 }, Ratios(new PointToleranceParas(eToleranceGrade.Unknow)));
@@ -61,7 +61,7 @@ namespace Elnotra.Model.Tests
             Assert.Equal(0.05, PointToleranceParas.GetTolerance4Eta(eToleranceGrade.GB3216_2005_2));
             Assert.Equal(0, PointToleranceParas.GetTolerance4Eta(eToleranceGrade.GB3216_2016_1E));
             Assert.Equal(0.07, PointToleranceParas.GetTolerance4Eta(eToleranceGrade.ISO9906_2012_3B));
-            Assert.Equal(0.07, PointToleranceParas.GetTolerance4Eta(eToleranceGrade.API685_2020));
+            Assert.Equal(0, PointToleranceParas.GetTolerance4Eta(eToleranceGrade.API685_2020));
         }
 
         [Fact]
@@ -87,6 +87,7 @@ namespace Elnotra.Model.Tests
             Assert.Equal(12, eight.ToleranceGrade);
             Assert.Equal(text, PointToleranceConver.ToDsString(eight));
             Assert.Equal(text, PointToleranceParas.ToDsString(new PointToleranceParas(eight)));
+            CurveTests.UnderDecimalComma(() => Assert.Equal(text, new PointToleranceParas(text).ToDsString()));
 
             Assert.Equal(-100, new PointToleranceParas("1,2,3,4,5").ToleranceGrade);
             Assert.Null(PointToleranceConver.ToParameter("1,2,3,4,5"));
@@ -150,6 +151,7 @@ namespace Elnotra.Model.Tests
             AssertClose(new[] { 0, -1, 0, -1.0 }, Box(new CrossPoint(null, eToleranceGrade.GB3216_2016_2B)));
             Assert.Null(CrossPoint.ToDsString(null));
             Assert.Equal("90,110,45,55", CrossPoint.ToDsString(refBox));
+            CurveTests.UnderDecimalComma(() => Assert.Equal("69.5,81,24.7,27.3", new CrossPoint("69.5,81,24.7,27.3").ToDsString()));
         }
 
         [Fact]
@@ -182,6 +184,7 @@ namespace Elnotra.Model.Tests
             Assert.False(new CrossRatioPoint("1.1,0.9,1,1").IsReasonable(true));
             Assert.Equal("1,1,1,1", new CrossRatioPoint("0.9,1.1").ToDsString());
             Assert.Equal("0.92,1.08,0.95,1.05", new CrossRatioPoint(null, eToleranceGrade.GB3216_2016_2B).ToDsString());
+            CurveTests.UnderDecimalComma(() => Assert.Equal("0.9,1.1,0.95,1.05", new CrossRatioPoint("0.9,1.1,0.95,1.05").ToDsString()));
             Assert.Null(CrossRatioPoint.ToDsString(null));
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 
 using Elnotra.Model;
 
@@ -19,9 +20,9 @@ namespace Elnotra.Common
             for (int k = 0; k < points.Count; k++)
             {
                 sb.Append("|");
-                sb.Append(points[k].X);
+                sb.Append(points[k].X.ToString(CultureInfo.InvariantCulture));
                 sb.Append(",");
-                sb.Append(points[k].Y);
+                sb.Append(points[k].Y.ToString(CultureInfo.InvariantCulture));
             }
             return sb.ToString();
         }
@@ -47,8 +48,8 @@ namespace Elnotra.Common
                 string[] pp = ss[k].Split(',');
 
                 FeatPoint pt = new FeatPoint();
-                pt.X = Convert.ToDouble(pp[0]);
-                pt.Y = Convert.ToDouble(pp[1]);
+                pt.X = Convert.ToDouble(pp[0], CultureInfo.InvariantCulture);
+                pt.Y = Convert.ToDouble(pp[1], CultureInfo.InvariantCulture);
 
                 points.Add(pt);
             }

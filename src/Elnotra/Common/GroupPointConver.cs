@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Elnotra.Model;
 
 namespace Elnotra.Common
@@ -14,7 +15,7 @@ namespace Elnotra.Common
         public static string ToDsString(GroupPoint point)
         {
             // Writes the same six-field text as GroupPoint.ToDsString.
-            return string.Format("{0},{1},{2},{3},{4},{5}", point.ID, point.Q, point.H, point.E, point.P, point.NPSH);
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", point.ID, point.Q, point.H, point.E, point.P, point.NPSH);
         }
 
         /// <summary>
@@ -28,11 +29,11 @@ namespace Elnotra.Common
             GroupPoint point = new GroupPoint()
             {
                 ID = Convert.ToInt32(strRes[0]),
-                Q = Convert.ToDouble(strRes[1]),
-                H = Convert.ToDouble(strRes[2]),
-                E = Convert.ToDouble(strRes[3]),
-                P = Convert.ToDouble(strRes[4]),
-                NPSH = Convert.ToDouble(strRes[5]) 
+                Q = Convert.ToDouble(strRes[1], CultureInfo.InvariantCulture),
+                H = Convert.ToDouble(strRes[2], CultureInfo.InvariantCulture),
+                E = Convert.ToDouble(strRes[3], CultureInfo.InvariantCulture),
+                P = Convert.ToDouble(strRes[4], CultureInfo.InvariantCulture),
+                NPSH = Convert.ToDouble(strRes[5], CultureInfo.InvariantCulture) 
             };
             return point;
         }
