@@ -49,13 +49,13 @@ namespace Elnotra.Model
         /// Scales the center by the grade's ratios, for example center (100, 50) with ratios
         /// 0.9/1.1 gives X 90..110 and Y 45..55. A null center keeps the defaults.
         /// </summary>
-        public CrossPoint(FeatPoint centerPoint, eToleranceGrade grand)
+        public CrossPoint(FeatPoint centerPoint, eToleranceGrade grade)
         {
             if (centerPoint == null)
             {
                 return;
             }
-            PointToleranceParas tol = new PointToleranceParas(grand);
+            PointToleranceParas tol = new PointToleranceParas(grade);
             MinX = centerPoint.X * tol.TolRatioMinQ;
             MaxX = centerPoint.X * tol.TolRatioMaxQ;
             MinY = centerPoint.Y * tol.TolRatioMinH;

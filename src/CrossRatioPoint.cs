@@ -44,9 +44,9 @@ namespace Elnotra.Model
         /// <summary>
         /// centerPoint is not used; the ratios come from the grade alone.
         /// </summary>
-        public CrossRatioPoint(FeatPoint centerPoint, eToleranceGrade grand)
+        public CrossRatioPoint(FeatPoint centerPoint, eToleranceGrade grade)
         {
-            PointToleranceParas tol = new PointToleranceParas(grand);
+            PointToleranceParas tol = new PointToleranceParas(grade);
             MinRatioX = tol.TolRatioMinQ;
             MaxRatioX = tol.TolRatioMaxQ;
             MinRatioY = tol.TolRatioMinH;

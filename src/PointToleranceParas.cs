@@ -239,22 +239,22 @@ namespace Elnotra.Model
         /// <summary>
         /// 按照容差等级构造对象
         /// </summary>
-        public PointToleranceParas(eToleranceGrade grand)
+        public PointToleranceParas(eToleranceGrade grade)
         {
-            ResetGrade(grand);
+            ResetGrade(grade);
         }
 
         /// <summary>
         /// 根据容差参置参数
         /// </summary>
-        /// <param name="grand">容差等级</param>
-        public void ResetGrade(eToleranceGrade grand)
+        /// <param name="grade">容差等级</param>
+        public void ResetGrade(eToleranceGrade grade)
         {
             // Each grade sets only the ratios it lists. Fields a branch does not touch, such as P
             // in GB3216_2005_1 and GB3216_2005_2 or MinE in the final else, keep their earlier values
             // when this is called on an existing object.
-            ToleranceGrade = (int)grand;
-            if (grand == eToleranceGrade.GB3216_2005_1)
+            ToleranceGrade = (int)grade;
+            if (grade == eToleranceGrade.GB3216_2005_1)
             {
                 TolRatioMinQ = 0.955;
                 TolRatioMaxQ = 1.045;
@@ -264,7 +264,7 @@ namespace Elnotra.Model
                 // 1.
                 TolRatioMinE = 0.03;    
             }
-            else if (grand == eToleranceGrade.GB3216_2005_2)
+            else if (grade == eToleranceGrade.GB3216_2005_2)
             {
                 TolRatioMinQ = 0.92;
                 TolRatioMaxQ = 1.08;
@@ -272,7 +272,7 @@ namespace Elnotra.Model
                 TolRatioMaxH = 1.05;
                 TolRatioMinE = 0.05;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_1U)
+            else if (grade == eToleranceGrade.GB3216_2016_1U)
             {
                 TolRatioMinQ = 1;
                 TolRatioMaxQ = 1.1;
@@ -282,7 +282,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.1;
                 TolRatioMinE = 0;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_1E)
+            else if (grade == eToleranceGrade.GB3216_2016_1E)
             {
                 TolRatioMinQ = 0.95;
                 TolRatioMaxQ = 1.05;
@@ -292,7 +292,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.04;
                 TolRatioMinE = 0;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_1B)
+            else if (grade == eToleranceGrade.GB3216_2016_1B)
             {
                 TolRatioMinQ = 0.95;
                 TolRatioMaxQ = 1.05;
@@ -302,7 +302,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.04;
                 TolRatioMinE = 0.03;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_2B)
+            else if (grade == eToleranceGrade.GB3216_2016_2B)
             {
                 TolRatioMinQ = 0.92;
                 TolRatioMaxQ = 1.08;
@@ -312,7 +312,7 @@ namespace Elnotra.Model
                 TolRatioMaxP  = 1.08;
                 TolRatioMinE = 0.05;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_2U)
+            else if (grade == eToleranceGrade.GB3216_2016_2U)
             {
                 TolRatioMinQ = 1;
                 TolRatioMaxQ = 1.16;
@@ -322,7 +322,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.16;
                 TolRatioMinE = 0.05;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_3B)
+            else if (grade == eToleranceGrade.GB3216_2016_3B)
             {
                 TolRatioMinQ = 0.91;
                 TolRatioMaxQ = 1.09;
@@ -332,7 +332,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.09;
                 TolRatioMinE = 0.07;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_1U)
+            else if (grade == eToleranceGrade.ISO9906_2012_1U)
             {
                 TolRatioMinQ = 1;
                 TolRatioMaxQ = 1.1;
@@ -342,7 +342,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.1;
                 TolRatioMinE = 0;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_1E)
+            else if (grade == eToleranceGrade.ISO9906_2012_1E)
             {
                 TolRatioMinQ = 0.95;
                 TolRatioMaxQ = 1.05;
@@ -352,7 +352,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.04;
                 TolRatioMinE = 0;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_1B)
+            else if (grade == eToleranceGrade.ISO9906_2012_1B)
             {
                 TolRatioMinQ = 0.95;
                 TolRatioMaxQ = 1.05;
@@ -362,7 +362,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.04;
                 TolRatioMinE = 0.03;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_2B)
+            else if (grade == eToleranceGrade.ISO9906_2012_2B)
             {
                 TolRatioMinQ = 0.92;
                 TolRatioMaxQ = 1.08;
@@ -372,7 +372,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.08;
                 TolRatioMinE = 0.05;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_2U)
+            else if (grade == eToleranceGrade.ISO9906_2012_2U)
             {
                 TolRatioMinQ = 1;
                 TolRatioMaxQ = 1.16;
@@ -382,7 +382,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.16;
                 TolRatioMinE = 0.05;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_3B)
+            else if (grade == eToleranceGrade.ISO9906_2012_3B)
             {
                 TolRatioMinQ = 0.91;
                 TolRatioMaxQ = 1.09;
@@ -392,7 +392,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1.09;
                 TolRatioMinE = 0.07;
             }
-            else if (grand == eToleranceGrade.API685_2020)
+            else if (grade == eToleranceGrade.API685_2020)
             {
                 TolRatioMinQ = 1;
                 TolRatioMaxQ = 1;
@@ -402,7 +402,7 @@ namespace Elnotra.Model
                 TolRatioMaxP = 1;
                 TolRatioMinE = 0;
             }
-            else if (grand == eToleranceGrade.企业标准1)
+            else if (grade == eToleranceGrade.企业标准1)
             {
                 if (PointToleranceParasHepler.CorpToleranceParas1 == null)
                 {
@@ -441,69 +441,69 @@ namespace Elnotra.Model
         /// <summary>
         /// 根据容差等级查询相应的容差能效
         /// </summary>
-        public static double GetTolerance4Eta(eToleranceGrade grand)
+        public static double GetTolerance4Eta(eToleranceGrade grade)
         {
-            if (grand == eToleranceGrade.GB3216_2005_1)
+            if (grade == eToleranceGrade.GB3216_2005_1)
             {
                 return 0.03;
             }
-            else if (grand == eToleranceGrade.GB3216_2005_2)
+            else if (grade == eToleranceGrade.GB3216_2005_2)
             {
                 return 0.05;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_1U)
+            else if (grade == eToleranceGrade.GB3216_2016_1U)
             {
                 return 0;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_1E)
+            else if (grade == eToleranceGrade.GB3216_2016_1E)
             {
                 return 0;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_1B)
+            else if (grade == eToleranceGrade.GB3216_2016_1B)
             {
                 return 0.03;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_2B)
+            else if (grade == eToleranceGrade.GB3216_2016_2B)
             {
                 return 0.05;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_2U)
+            else if (grade == eToleranceGrade.GB3216_2016_2U)
             {
                 return 0.05;
             }
-            else if (grand == eToleranceGrade.GB3216_2016_3B)
+            else if (grade == eToleranceGrade.GB3216_2016_3B)
             {
                 return 0.07;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_1U)
+            else if (grade == eToleranceGrade.ISO9906_2012_1U)
             {
                 return 0;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_1E)
+            else if (grade == eToleranceGrade.ISO9906_2012_1E)
             {
                 return 0;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_1B)
+            else if (grade == eToleranceGrade.ISO9906_2012_1B)
             {
                 return 0.03;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_2B)
+            else if (grade == eToleranceGrade.ISO9906_2012_2B)
             {
                 return 0.05;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_2U)
+            else if (grade == eToleranceGrade.ISO9906_2012_2U)
             {
                 return 0.05;
             }
-            else if (grand == eToleranceGrade.ISO9906_2012_3B)
+            else if (grade == eToleranceGrade.ISO9906_2012_3B)
             {
                 return 0.07;
             }
-            else if (grand == eToleranceGrade.API685_2020)
+            else if (grade == eToleranceGrade.API685_2020)
             {
                 return 0;
             }
-            else if (grand == eToleranceGrade.企业标准1)
+            else if (grade == eToleranceGrade.企业标准1)
             {
                 return PointToleranceParasHepler.CorpToleranceParas1 == null ? 0.05 : PointToleranceParasHepler.CorpToleranceParas1.TolRatioMinE;
             }
