@@ -211,9 +211,9 @@ namespace Elnotra.Model
             }
             else
             {
-                // Any other field count sets grade -100. PointToleranceConver.ToParameter checks
+                // Any other field count sets grade Unknow. PointToleranceConver.ToParameter checks
                 // for this and returns null.
-                ToleranceGrade = -100;
+                ToleranceGrade = (int)eToleranceGrade.Unknow;
             }
         }
 
