@@ -47,8 +47,7 @@ namespace Elnotra.Model
         /// </summary>
         public FeatPoint ToChart(FeatPoint pt)
         {
-            FeatPoint point = new FeatPoint(xCalc.Calc(pt.X), yCalc.Calc(pt.Y));
-            return point;
+            return new FeatPoint(xCalc.Calc(pt.X), yCalc.Calc(pt.Y));
         }
     }
 }

@@ -61,8 +61,7 @@ namespace Elnotra.Model
         public static DrawingFrame GetSize(eDrawingFrame drawingFrame)
         {
             // Builds a new object on each call, so callers may change it freely.
-            var drawingFrameBase = new DrawingFrame(drawingFrame);
-            return drawingFrameBase;
+            return new DrawingFrame(drawingFrame);
         }
     }
 }

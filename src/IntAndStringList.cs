@@ -359,12 +359,12 @@ namespace Elnotra.Model
         /// </summary>
         public Dictionary<string, string> ToDictionary()
         {
-            var dicDifActiveCondition = new Dictionary<string, string>();
+            var dict = new Dictionary<string, string>();
             foreach (var d in this)
             {
-                dicDifActiveCondition[d.Key] = d.StringValue;
+                dict[d.Key] = d.StringValue;
             }
-            return dicDifActiveCondition;
+            return dict;
         }
 
         public string ToDsString()
@@ -487,12 +487,12 @@ namespace Elnotra.Model
 
         public Dictionary<string, string> ToDictionary()
         {
-            var dicDifActiveCondition = new Dictionary<string, string>();
+            var dict = new Dictionary<string, string>();
             foreach (var d in this)
             {
-                dicDifActiveCondition[d.Key] = d.StringValue;
+                dict[d.Key] = d.StringValue;
             }
-            return dicDifActiveCondition;
+            return dict;
         }
 
         public string ToDsString()
