@@ -241,7 +241,7 @@ namespace Elnotra.Model
             return Clone();
         }
         #endregion
-        #region content 2 比较器
+        #region 比较器
         public enum eSortType
         {
             ID = 0,
