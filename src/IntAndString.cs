@@ -8,12 +8,12 @@ namespace Elnotra.Model
     /*IntID与String值
      * 
      */
+    /// <summary>
+    /// Key/value pair with an int key and a text value.
+    /// </summary>
     [Serializable, DataContract]
     public class IntAndString
     {
-        /// <summary>
-        /// Key/value pair with an int key and a text value.
-        /// </summary>
         private int _id;
         private string _stringValue;
 

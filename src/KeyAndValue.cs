@@ -12,12 +12,10 @@ namespace Elnotra.Model
     /// <summary>
     /// 点类，主要用于集合曲线及单个点的表达，并经常作为一些排序类的基础参数
     /// 加入参数集合后，同时加入几何曲线的表达方式，更通用了
+    /// Pump curve point: Q flow, H head, E efficiency 0-100, P shaft power, NPSH.
     /// </summary>
     public class GroupParaPoint : ICloneable
     {
-        /// <summary>
-        /// Pump curve point: Q flow, H head, E efficiency 0-100, P shaft power, NPSH.
-        /// </summary>
         private int id;
         /// <summary>
         /// 点ID，用于某些文档的开头为索引，无时可填0，有要求时请按要求填相应项
