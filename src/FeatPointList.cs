@@ -359,19 +359,7 @@ namespace Elnotra.Model
 
         public static string ToDsString(FeatPointList points)
         {
-            if (points == null || points.Count == 0)
-                return string.Empty;
-
-            System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            sb.Append(points.Count);
-            for (int k = 0; k < points.Count; k++)
-            {
-                sb.Append("|");
-                sb.Append(points[k].X.ToString(CultureInfo.InvariantCulture));
-                sb.Append(",");
-                sb.Append(points[k].Y.ToString(CultureInfo.InvariantCulture));
-            }
-            return sb.ToString();
+            return ToDsString((List<FeatPoint>)points);
         }
 
         public static FeatPointList ToParameter(string strPara)

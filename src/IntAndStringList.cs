@@ -378,24 +378,7 @@ namespace Elnotra.Model
         /// <returns></returns>
         public static string ToDsString(StringAndStringList1 paraList)
         {
-            if (paraList == null || paraList.Count == 0) return String.Empty;
-            StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < paraList.Count; i++)
-            {
-                if (i == 0)
-                {
-                    sb.Append(paraList[i].Key.Replace(":", "：").Replace("|", ""));
-                }
-                else
-                {
-                    sb.Append("|");
-                    sb.Append(paraList[i].Key.Replace(":", "：").Replace("|", ""));
-                }
-                sb.Append(":");
-                if (!string.IsNullOrEmpty(paraList[i].StringValue))
-                    sb.Append(paraList[i].StringValue.Replace(":", "：").Replace("|", ""));
-            }
-            return sb.ToString();
+            return ToDsString((List<StringAndString>)paraList);
         }
 
         /// <summary>

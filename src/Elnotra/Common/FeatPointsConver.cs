@@ -12,19 +12,7 @@ namespace Elnotra.Common
     {
         public static string ToDsString(List<FeatPoint> points)
         {
-            if (points == null || points.Count == 0)
-                return string.Empty;
-
-            StringBuilder sb = new StringBuilder();
-            sb.Append(points.Count);
-            for (int k = 0; k < points.Count; k++)
-            {
-                sb.Append("|");
-                sb.Append(points[k].X.ToString(CultureInfo.InvariantCulture));
-                sb.Append(",");
-                sb.Append(points[k].Y.ToString(CultureInfo.InvariantCulture));
-            }
-            return sb.ToString();
+            return FeatPointList.ToDsString(points);
         }
 
         /// <summary>
